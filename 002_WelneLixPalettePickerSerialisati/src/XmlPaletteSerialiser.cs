@@ -16,11 +16,6 @@ namespace WelneLix.PalettePicker.Serialisation
     public class XmlPaletteSerialiser : IPaletteSerialiser, IPaletteDeserialiser
     {
         private readonly XNamespace _ns = "http://palettepicker.example/xmlschema/colourchooser/palette/1";
-        /// <summary>
-        /// One result instance is shared by every Deserialise call, so errors added to it persist
-        /// and each call replaces the palette held by earlier callers.
-        /// </summary>
-        private readonly PaletteDeserialisationResult _result = new PaletteDeserialisationResult();
 
         public void Serialise(Palette palette, Stream output)
         {
@@ -71,8 +66,9 @@ namespace WelneLix.PalettePicker.Serialisation
             // edit.
             obj.NotChanged();
 
-            this._result.SetPalette(obj);
-            return this._result;
+            var result = new PaletteDeserialisationResult();
+            result.SetPalette(obj);
+            return result;
         }
     }
 }
