@@ -81,7 +81,7 @@ namespace WelneLix.PalettePicker.Model
 
         public object Clone()
         {
-            return new Colour { Red = Red, Green = Green, Blue = Blue, Opacity = Opacity };
+            return new Colour { Name = Name, Red = Red, Green = Green, Blue = Blue, Opacity = Opacity };
         }
 
         public override bool Equals(object obj)
