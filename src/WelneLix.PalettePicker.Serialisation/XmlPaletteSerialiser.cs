@@ -19,7 +19,7 @@ namespace WelneLix.PalettePicker.Serialisation
 
         public void Serialise(Palette palette, Stream output)
         {
-            XDocument obj = new XDocument(
+            XDocument document = new XDocument(
                 new XDeclaration("1.0", "utf-8", "yes"),
                 new XElement(_ns + "palette",
                     from x in palette
@@ -35,7 +35,7 @@ namespace WelneLix.PalettePicker.Serialisation
 
             XmlTextWriter textWriter = new XmlTextWriter(output, Encoding.UTF8);
             textWriter.Formatting = Formatting.Indented;
-            obj.WriteTo(textWriter);
+            document.WriteTo(textWriter);
             // Flushing pushes the buffered XML into the caller's stream; the writer is not
             // disposed, so the stream stays open.
             textWriter.Flush();
@@ -43,12 +43,12 @@ namespace WelneLix.PalettePicker.Serialisation
 
         public PaletteDeserialisationResult Deserialise(Stream input)
         {
-            var schema = XDocument.Load(XmlReader.Create(input));
-            var obj = new Palette();
+            var document = XDocument.Load(XmlReader.Create(input));
+            var palette = new Palette();
 
             // Only direct children named colour in the palette namespace are read, so elements
             // without the namespace are skipped silently.
-            foreach (XElement current in schema.Root.Elements(_ns + "colour"))
+            foreach (XElement current in document.Root.Elements(_ns + "colour"))
             {
                 // A missing child element makes Element return null and throws here rather than
                 // adding an error to the result.
@@ -59,15 +59,15 @@ namespace WelneLix.PalettePicker.Serialisation
                 // Dividing by 100M reverses the percentage written by Serialise, giving 75 ->
                 // 0.75.
                 decimal opacity = decimal.Parse(current.Element(_ns + "opacity").Value) / 100M;
-                obj.Add(new Colour { Red = r, Green = g, Blue = b, Opacity = opacity, Name = name});
+                palette.Add(new Colour { Red = r, Green = g, Blue = b, Opacity = opacity, Name = name});
             }
 
             // Marks the freshly built palette as unchanged so loading alone does not count as an
             // edit.
-            obj.NotChanged();
+            palette.NotChanged();
 
             var result = new PaletteDeserialisationResult();
-            result.SetPalette(obj);
+            result.SetPalette(palette);
             return result;
         }
     }
