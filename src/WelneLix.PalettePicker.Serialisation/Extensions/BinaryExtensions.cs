@@ -66,9 +66,8 @@ namespace WelneLix.PalettePicker.Serialisation.Extensions
         {
             var data = new UnicodeEncoding(true, false).GetBytes(value);
             // Length counts UTF-16 code units, matching the reader's two bytes per character.
-            var length = value.Length;
             // The cast wraps silently for strings of 65535 or more characters.
-            writer.Write((ushort)(length + 1));
+            writer.Write((ushort)(value.Length + 1));
             writer.Write(data);
 
             // Terminate with two null bytes
@@ -81,8 +80,7 @@ namespace WelneLix.PalettePicker.Serialisation.Extensions
         public static void WriteAdobeString4ByteLength(this EndianBinaryWriter writer, string value)
         {
             var data = new UnicodeEncoding(true, false).GetBytes(value);
-            var length = value.Length;
-            writer.Write((uint)(length + 1));
+            writer.Write((uint)(value.Length + 1));
             writer.Write(data);
 
             // Terminate with two null bytes
